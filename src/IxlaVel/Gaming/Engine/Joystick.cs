@@ -76,3 +76,10 @@ namespace IxlaVel.Gaming.Engine
 		public Vector2 Max = Vector2.zero;
 	}
 }
+
+namespace IxlaVel.Gaming.Engine
+{
+	public abstract class _Joystick : MonoBehaviour
+	{
+	}
+}

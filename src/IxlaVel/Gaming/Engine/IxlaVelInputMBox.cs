@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace IxlaVel.Gaming.Engine
+{
+	public abstract class _IxlaVelInputMBox : MonoBehaviour
+	{
+	}
+}
