@@ -14,7 +14,6 @@ public class CarUserControl : MonoBehaviour
 		{
 			this.IsAI = true;
 		}
-		this.IsAI = true;
 		this.car = base.GetComponent<CarController>();
 	}
 

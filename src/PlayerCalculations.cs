@@ -340,7 +340,7 @@ public class PlayerCalculations : MonoBehaviour
         if (IsRaceFinished && !IsRaceOver)
         {
             IsRaceOver = true;
-            RaceCompletion();
+            StartCoroutine(RaceCompletion());
         }
 
         if (TempRace == RaceType.Knockout && !IsRaceFinished)
@@ -415,7 +415,23 @@ public class PlayerCalculations : MonoBehaviour
         KnockOutTimerText.GetComponent<Renderer>().enabled = false;
     }
 
-    private void RaceCompletion() { }
+    /// <summary>
+    /// Records the final order and goes back to the menu, after the knock-out message's 3 s when
+    /// the player was knocked out.
+    /// </summary>
+    private IEnumerator RaceCompletion()
+    {
+        HideKnockoutText();
+        for (int i = 0; i < bikeNames.Length && i < bikePositionsTemp.Count; i++)
+        {
+            bikeNames[i] = bikePositionsTemp[i].RegisteredName;
+            bikeTotalTimes[i] = bikePositionsTemp[i].TotalTime;
+            bikeBestTimes[i] = bikePositionsTemp[i].BestLapTime;
+        }
+        if (isDelayForKnockoutMessage)
+            yield return new WaitForSeconds(3);
+        playerRacerCalculation.StartCoroutine("GoToMenu");
+    }
 
     private void GetWaypoints()
     {
@@ -439,9 +455,8 @@ public class PlayerCalculations : MonoBehaviour
         {
             string childName = (count < 10) ? "0" + count : string.Empty + count;
             waypoints.Add(waypointContainer.transform.Find(childName));
-            // Both lists are filled from waypointContainer, so the alternate list holds the same
-            // transforms as the main path.
-            waypointsAlternate.Add(waypointContainer.transform.Find(childName));
+            // The alternate list comes from the alternate container (in multiplayer, the same route).
+            waypointsAlternate.Add(potentialWaypointsAlternate[0].Find(childName));
         }
     }
 
@@ -458,10 +473,8 @@ public class PlayerCalculations : MonoBehaviour
         //and updates the positions
         for (int i = 0; i < bikePositionDir.Count; i++)
         {
-            // The list is overwritten in place only once it is as long as the dictionary. While a
-            // new racer is being added, the whole dictionary is appended again, so entries can
-            // repeat until the counts line up.
-            if (bikePositions.Count > 0 && bikePositions.Count == bikePositionDir.Count)
+            // Entries already in the list are overwritten in place; a new racer's entry is appended.
+            if (i < bikePositions.Count)
             {
                 bikePositions[i] = (PlayerData)bikePositionDir[i];
             }

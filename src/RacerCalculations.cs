@@ -104,7 +104,6 @@ public class RacerCalculations : MonoBehaviour
 			//call AI speed management to play racing
 			InvokeRepeating("AISpeedManagement", 5, 0.1f); // repeat every 0.1 seconds
 		}
-		IsAI = true; //lame: by pass ai for test
 		
 		if(!IsAI) 
 		{

@@ -48,6 +48,8 @@ public class ReadyGo : MonoBehaviour {
       
 		yield return new WaitForSeconds(1f);
 		PlayerCalculations.IsReadyGo = true; 
+		foreach (RacerCalculations racer in FindObjectsOfType<RacerCalculations>())
+			racer.SendMessage("ActivateReadyGo");
 
         
     }
