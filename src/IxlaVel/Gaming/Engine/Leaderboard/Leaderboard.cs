@@ -166,7 +166,7 @@ namespace IxlaVel.Gaming.Engine.Leaderboard
                 // MasterAchievementTime times; with the default of 1 the first completion unlocks
                 // it. The test runs again on later reports, so an already unlocked entry is
                 // unlocked and listed again.
-                if (a.MasterAchievement == arData.ID && a.MasterAchievementTime >= arData.Time)
+                if (a.MasterAchievement == arData.ID && arData.Time >= a.MasterAchievementTime)
                 {
                     // Already unlocked entries are not excluded, so repeated reports return them
                     // again.
