@@ -19,11 +19,6 @@ namespace UnityEngine
 			get { return new Vector2(0, 0); }
 		}
 
-		public static Vector2 operator -(Vector2 a, Vector2 b)
-		{
-			return new Vector2(a.x - b.x, a.y - b.y);
-		}
-
 		public static implicit operator Vector2(Vector3 v)
 		{
 			return new Vector2(v.x, v.y);
@@ -34,10 +29,6 @@ namespace UnityEngine
 			return new Vector3(v.x, v.y, 0);
 		}
 
-		public override string ToString()
-		{
-			return string.Format("({0:F1}, {1:F1})", this.x, this.y);
-		}
 	}
 
 	public struct Vector3
@@ -118,10 +109,6 @@ namespace UnityEngine
 			return a + (b - a) * Mathf.Clamp01(t);
 		}
 
-		public override string ToString()
-		{
-			return string.Format("({0:F1}, {1:F1}, {2:F1})", this.x, this.y, this.z);
-		}
 	}
 
 	public struct Quaternion
@@ -316,10 +303,6 @@ namespace UnityEngine
 			return new Color(x.r * y.r, x.g * y.g, x.b * y.b, x.a * y.a);
 		}
 
-		public override string ToString()
-		{
-			return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", this.r, this.g, this.b, this.a);
-		}
 	}
 
 	public struct Rect
@@ -347,10 +330,6 @@ namespace UnityEngine
 			return point.x >= this.xMin && point.x < this.xMax && point.y >= this.yMin && point.y < this.yMax;
 		}
 
-		public override string ToString()
-		{
-			return string.Format("(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", this.x, this.y, this.width, this.height);
-		}
 	}
 
 	public static class Random

@@ -179,11 +179,8 @@ namespace UnityEngine
 
 	public enum LogType
 	{
-		Error,
-		Assert,
-		Warning,
-		Log,
-		Exception
+		Error = 0,
+		Log = 3
 	}
 
 	public enum ScreenOrientation

@@ -24,7 +24,8 @@ namespace Game.Tests
 			Assert.Equal(new[] { "00", "01", "02", "03", "04", "05", "06", "07", "08", "09", "10" }, Names(path));
 		}
 
-		private static GameObject CentrePath()
+		/// <summary>Generates from a centre path of four waypoints, 10 apart along z.</summary>
+		private static void Generate(GenPathSide side, float distance, bool reversed)
 		{
 			GameObject centre = new GameObject("Centre");
 			for (int i = 0; i < 4; i++)
@@ -33,18 +34,18 @@ namespace Game.Tests
 				waypoint.transform.position = new Vector3(0f, 0f, i * 10f);
 				waypoint.transform.parent = centre.transform;
 			}
-			return centre;
+			PathGenerator generator = Object("Generator", typeof(PathGenerator)).GetComponent<PathGenerator>();
+			generator.CenterPath = centre.transform;
+			generator.GenPathAt = side;
+			generator.Distance = distance;
+			generator.GenReversedPath = reversed;
+			Host.Frame(0.02f);
 		}
 
 		[Fact]
 		public void PathGeneratorMakesReversedRenumberedCopiesOnBothSides()
 		{
-			PathGenerator generator = Object("Generator", typeof(PathGenerator)).GetComponent<PathGenerator>();
-			generator.CenterPath = CentrePath().transform;
-			generator.GenPathAt = GenPathSide.LeftRight;
-			generator.Distance = 2f;
-			generator.GenReversedPath = true;
-			Host.Frame(0.02f);
+			Generate(GenPathSide.LeftRight, 2f, true);
 			GameObject left = GameObject.Find("BestPath_1");
 			GameObject right = GameObject.Find("BestPath_2");
 			Assert.Equal(new[] { "00", "03", "02", "01" }, Names(left));
@@ -57,14 +58,11 @@ namespace Game.Tests
 		[Fact]
 		public void PathGeneratorOnOneSideKeepsTheOrder()
 		{
-			PathGenerator generator = Object("Generator", typeof(PathGenerator)).GetComponent<PathGenerator>();
-			generator.CenterPath = CentrePath().transform;
-			generator.GenPathAt = GenPathSide.Right;
-			generator.Distance = 3f;
-			Host.Frame(0.02f);
+			Generate(GenPathSide.Right, 3f, false);
 			Assert.Null(GameObject.Find("BestPath_1"));
 			GameObject right = GameObject.Find("BestPath_2");
 			Assert.Equal(new[] { "00 1", "01 1", "02 1", "03 1" }, Names(right));
+			Assert.Equal(new Vector3(3f, 0f, 30f), right.transform.GetChild(3).position);
 			Assert.Equal(1f, right.transform.GetChild(3).forward.z, 3);
 		}
 
