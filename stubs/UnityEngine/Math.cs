@@ -28,7 +28,6 @@ namespace UnityEngine
 		{
 			return new Vector3(v.x, v.y, 0);
 		}
-
 	}
 
 	public struct Vector3
@@ -108,7 +107,6 @@ namespace UnityEngine
 		{
 			return a + (b - a) * Mathf.Clamp01(t);
 		}
-
 	}
 
 	public struct Quaternion
@@ -302,7 +300,6 @@ namespace UnityEngine
 		{
 			return new Color(x.r * y.r, x.g * y.g, x.b * y.b, x.a * y.a);
 		}
-
 	}
 
 	public struct Rect
@@ -329,7 +326,6 @@ namespace UnityEngine
 		{
 			return point.x >= this.xMin && point.x < this.xMax && point.y >= this.yMin && point.y < this.yMax;
 		}
-
 	}
 
 	public static class Random
