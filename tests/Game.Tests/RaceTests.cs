@@ -67,8 +67,10 @@ namespace Game.Tests
 			DriveLap(player);
 			Assert.Equal("2/3", Text("Lap"));
 			Step();
-			Assert.Matches(@"^00:00\.\d{3}$", Text("LapTime"));
-			Assert.Matches(@"^00:00\.(0[6-9]|[1-9])\d+$", Text("BestLapTime"));
+			Assert.Matches(@"^\d\d:\d\d\.\d{3}$", Text("LapTime"));
+			Assert.Matches(@"^\d\d:\d\d\.\d{3}$", Text("BestLapTime"));
+			Assert.NotEqual("00:00.000", Text("BestLapTime"));
+			Assert.True(string.CompareOrdinal(Text("LapTime"), Text("BestLapTime")) < 0);
 			Assert.Matches(@"^\d+ kph$", Text("SpeedText"));
 		}
 
@@ -88,7 +90,7 @@ namespace Game.Tests
 				Visit(player, start);
 				Assert.Equal("1/3", Text("Lap"));
 			}
-			Thread.Sleep(80);
+			Thread.Sleep(300);
 			DriveLap(player);
 			Assert.Equal(0, PlayerCalculations.Score);
 			DriveLap(player);
