@@ -34,6 +34,7 @@ namespace Game.Tests
 			Assert.Equal(karts, PlayerCalculations.SelectedNames.Distinct().Count());
 			Assert.NotEmpty(PlayerCalculations.waypoints);
 			Assert.DoesNotContain(null, PlayerCalculations.waypointsAlternate);
+			Assert.Equal(race == RaceType.MultiPlayer ? "Route_2_Waypoint" : "BestPath_2", PlayerCalculations.waypointsAlternate[0].parent.name);
 		}
 
 		[Fact]
