@@ -473,8 +473,10 @@ public class PlayerCalculations : MonoBehaviour
         //and updates the positions
         for (int i = 0; i < bikePositionDir.Count; i++)
         {
-            // Entries already in the list are overwritten in place; a new racer's entry is appended.
-            if (i < bikePositions.Count)
+            // The list is overwritten in place only once it is as long as the dictionary. While a
+            // new racer is being added, the whole dictionary is appended again, so entries can
+            // repeat until the counts line up.
+            if (bikePositions.Count > 0 && bikePositions.Count == bikePositionDir.Count)
             {
                 bikePositions[i] = (PlayerData)bikePositionDir[i];
             }
