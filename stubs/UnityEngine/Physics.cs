@@ -111,7 +111,11 @@ namespace UnityEngine
 					body.transform.position += body.velocity * dt;
 				}
 			}
-			List<BoxCollider> triggers = Live<BoxCollider>().FindAll(b => b.isTrigger);
+			Dictionary<BoxCollider, Rigidbody> triggers = new Dictionary<BoxCollider, Rigidbody>();
+			foreach (BoxCollider trigger in Live<BoxCollider>().FindAll(b => b.isTrigger))
+			{
+				triggers[trigger] = BodyOf(trigger);
+			}
 			foreach (Rigidbody body in bodies)
 			{
 				foreach (BoxCollider box in body.GetComponentsInChildren<BoxCollider>())
@@ -120,9 +124,10 @@ namespace UnityEngine
 					{
 						continue;
 					}
-					foreach (BoxCollider trigger in triggers)
+					foreach (KeyValuePair<BoxCollider, Rigidbody> owned in triggers)
 					{
-						if (trigger == box || BodyOf(trigger) == body)
+						BoxCollider trigger = owned.Key;
+						if (trigger == box || owned.Value == body)
 						{
 							continue;
 						}

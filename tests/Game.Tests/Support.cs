@@ -83,11 +83,6 @@ namespace Game.Tests
 			Field(target, field).SetValue(target, value);
 		}
 
-		protected static T Get<T>(object target, string field)
-		{
-			return (T)Field(target, field).GetValue(target);
-		}
-
 		private static FieldInfo Field(object target, string name)
 		{
 			for (System.Type t = target.GetType(); t != null; t = t.BaseType)
