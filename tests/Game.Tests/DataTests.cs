@@ -62,6 +62,12 @@ namespace Game.Tests
 			boards.Report("nowhere", "Tim", 3f);
 			Assert.Equal(new[] { "Tim\nPete\nZach\n", "9\n7\n5\n" }, Scores(boards, "points"));
 			Assert.Equal("Tim\nZach\n", Scores(boards, "laps")[0]);
+			for (int i = 0; i < 10; i++)
+			{
+				boards.Report("laps", "Kurt", TimeSpan.FromSeconds(70 + i));
+			}
+			Assert.StartsWith("Tim\nZach\nKurt\n", Scores(boards, "laps")[0]);
+			Assert.Equal(10, Scores(boards, "laps")[1].Split('\n').Length - 1);
 			string[] missing;
 			Assert.False(boards.GetScores("nowhere", out missing));
 			boards.ResetScores("points");
@@ -76,7 +82,7 @@ namespace Game.Tests
 			Achievements achievements = new Achievements(new List<IxlaVel.Gaming.Engine.Config.Achievement>
 			{
 				new IxlaVel.Gaming.Engine.Config.Achievement { AchievementID = "win", RefName = "Win a race", Points = "10" },
-				new IxlaVel.Gaming.Engine.Config.Achievement { AchievementID = "win3", RefName = "Win three", Points = "30", IsLocked = true, MasterAchievement = "win", MasterAchievementTime = 1 },
+				new IxlaVel.Gaming.Engine.Config.Achievement { AchievementID = "win3", RefName = "Win three", Points = "30", IsLocked = true, MasterAchievement = "win" },
 			});
 			achievements.Add("lap", "Lap", 5f);
 			IxlaVel.Gaming.Engine.Leaderboard.Achievement win = achievements.Get("win");
@@ -123,10 +129,11 @@ namespace Game.Tests
 			missions.Report("laps", -1f);
 			Assert.True(missions.Get("podium").IsLocked);
 			missions.Report("laps", 4f);
-			Assert.False(missions.Get("podium").IsLocked);
+			Assert.True(missions.Get("podium").IsLocked);
 			missions.Report("laps", 8f);
 			Assert.Equal(10f, laps.Progress);
 			Assert.True(laps.IsCompleted);
+			Assert.False(missions.Get("podium").IsLocked);
 			missions.Report("podium", 1f);
 			Assert.True(missions.Get("podium").IsCompleted);
 		}

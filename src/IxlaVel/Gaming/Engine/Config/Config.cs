@@ -23,7 +23,7 @@ namespace IxlaVel.Gaming.Engine.Config
 		public bool IsAchieveMultiTime;
 		public bool IsLocked;
 		public string MasterAchievement;
-		public int MasterAchievementTime;
+		public int MasterAchievementTime = 1;
 	}
 
 	/// <summary>

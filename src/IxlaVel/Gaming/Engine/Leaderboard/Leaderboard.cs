@@ -601,9 +601,9 @@ namespace IxlaVel.Gaming.Engine.Leaderboard
         public void AddBestTime(string name, TimeSpan bestTime)
         {
             Scores.Add(new Score(name, bestTime.ToString()));
-            // Only sorts here and never trims, so a time board grows past MaxScoresToStore unless
-            // SortScore is called later.
+            // Sorted as times whatever the board type, then trimmed to MaxScoresToStore.
             ShortBestTime();
+            RemoveExtraScore(MaxScoresToStore);
         }
 
         /// <summary>
@@ -841,8 +841,8 @@ namespace IxlaVel.Gaming.Engine.Leaderboard
             float dum = a.Progress + progress;
             dum = Mathf.Clamp(dum, 0, a.TargetValue);
             MissionReturn ar = a.Achived(dum);
-            // Runs after every report, even refused ones, so missions naming the reported mission
-            // as master unlock as soon as any accepted progress is made, not only on completion.
+            // Runs after every report, even refused ones; follow-ups unlock only once the master
+            // is completed.
             UnlockSubMission(ar);
         }
 
@@ -856,9 +856,9 @@ namespace IxlaVel.Gaming.Engine.Leaderboard
             List<UnloackMission> unloackMissions = new List<UnloackMission>();
             foreach (Mission a in MyMission)
             {
-                // Matches on the master ID alone, with no completion check, so any successful
-                // progress report on the master unlocks its follow-ups.
-                if (a.MasterMission == arData.ID)
+                // A follow-up unlocks once its master is completed; a refused report carries a null
+                // ID, which names no mission.
+                if (a.MasterMission == arData.ID && IsContains(arData.ID) && Get(arData.ID).IsCompleted)
                 {
                     a.IsLocked = false;
                     unloackMissions.Add(new UnloackMission(a.ID, a.Name));
