@@ -26,14 +26,15 @@ public class NewParser : MonoBehaviour {
 
 		data=data.Trim();
 		object retObject=null;
-		// Text not starting with a bracket, parenthesis or brace returns null.
+		// Text not starting with a bracket, parenthesis or brace returns null; the outer pair is
+		// dropped, as for nested values.
 		if(data.StartsWith("[") || data.StartsWith("("))
 		{
-			retObject=parseForArray(data);
+			retObject=parseForArray(data.Substring(1,data.Length-2));
 		}
 		else if(data.StartsWith("{"))
 		{
-			retObject=parseForHashTable(data);
+			retObject=parseForHashTable(data.Substring(1,data.Length-2));
 		}
 		return retObject;
 	}
@@ -50,27 +51,27 @@ public class NewParser : MonoBehaviour {
 			if(data.StartsWith("["))
 			{
 				int cIndex=findcloseIndexFor('[',']',data,0);
-				intData = data.Substring(1,cIndex-1);
+				intData = data.Substring(0,cIndex);
 
-				retObject=parseForArray(intData);
+				retObject=parseForArray(intData.Substring(1));
 			}
 			else if(data.StartsWith("("))
 			{
 				int cIndex=findcloseIndexFor('(',')',data,0);
-				intData = data.Substring(1,cIndex-1);
-				retObject=parseForArray(intData);
+				intData = data.Substring(0,cIndex);
+				retObject=parseForArray(intData.Substring(1));
 			}
 			else if(data.StartsWith("{"))
 			{
 				int cIndex=findcloseIndexFor('{','}',data,0);
-				intData = data.Substring(1,cIndex-1);
-				retObject=parseForHashTable(intData);
+				intData = data.Substring(0,cIndex);
+				retObject=parseForHashTable(intData.Substring(1));
 			}
 			else if(data.StartsWith("\""))
 			{
 				int indexFor=data.IndexOf('"',1);
-				intData=data.Substring(1,indexFor-1);
-				retObject=intData;
+				intData=data.Substring(0,indexFor);
+				retObject=intData.Substring(1);
 			}
 			else
 			{
@@ -79,8 +80,9 @@ public class NewParser : MonoBehaviour {
 			}
 			
 			// Cuts through the first occurrence of the parsed text plus one character, which skips
-			// a closing quote, bracket or comma. Leading separators are then dropped, so "1, 2"
-			// leaves "2".
+			// a closing quote, bracket or comma; quoted and bracketed text is kept with its opening
+			// character, so an empty one is cut whole. Leading separators are then dropped, so
+			// "1, 2" leaves "2".
 			data=removeData(data,intData);
 			data=data.Trim ();
 			data=customTrimMethod (data,",");
@@ -129,8 +131,8 @@ public class NewParser : MonoBehaviour {
 			else if(data.StartsWith("\""))
 			{
 				int indexFor=data.IndexOf('"',1);
-				intData=data.Substring(1,indexFor-1);
-				value=intData;
+				intData=data.Substring(0,indexFor);
+				value=intData.Substring(1);
 			}
 			else
 			{

@@ -26,6 +26,10 @@ namespace Game.Tests
 			Assert.Equal(new ArrayList { "1", "2" }, (ArrayList)grid[0]);
 			Assert.Equal(new ArrayList { "x", "y" }, (ArrayList)grid[1]);
 			Assert.Equal("Zach", ((Hashtable)grid[2])["ai"]);
+			Assert.Equal(new ArrayList { "1", "", new ArrayList(), "2" }, (ArrayList)Parse("[1, \"\", [], 2]"));
+			Hashtable flat = (Hashtable)Parse("{\"name\": \"\", \"laps\": 3}");
+			Assert.Equal(string.Empty, flat["name"]);
+			Assert.Equal("3", flat["laps"]);
 			Assert.Null(Parse("laps: 3"));
 		}
 
