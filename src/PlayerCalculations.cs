@@ -155,9 +155,8 @@ public class PlayerCalculations : MonoBehaviour
 
 
             GameObject prefab = Resources.Load("Prefabs/Karts/Kart6") as GameObject;
-            // This multiplies the existing time scale rather than setting it, so repeated Awake
-            // calls compound it.
-            Time.timeScale *= 12;
+            // Races run at twelve times game speed, set afresh on each load.
+            Time.timeScale = 12;
             switch (TempRace)
             {
                 //for lap race with 5 AI racers

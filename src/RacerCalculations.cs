@@ -218,6 +218,7 @@ public class RacerCalculations : MonoBehaviour
 
 		if(true == PlayerCalculations.IsReadyGo)
 		{
+			isResetKart = false;
 			if(false == IsAI)
                 {                
                     if(car.CurrentSpeed < 1.0f && false == IsWrongDirection)
@@ -231,16 +232,11 @@ public class RacerCalculations : MonoBehaviour
 					isResetKart = true;
 			}
 
-			// Wrong-way driving keeps the reset pending. Any frame without it clears the flag and
-			// restarts the 3 second count above.
+			// Wrong-way driving, or a stop, keeps the reset pending. Any frame with neither leaves
+			// the flag cleared, and the 3 second count above restarts.
 			if(IsWrongDirection)
 			{
 				isResetKart = true;
-			}
-			else
-			{
-				isResetKart = false;
-				resetTimer = 0;
 			}
 		}
 
@@ -333,11 +329,12 @@ public class RacerCalculations : MonoBehaviour
 				InAirTimer = 0;
 			}
 
-			// After 1.5 s in the air, isResetting blocks further air checks until ResetIsResetting
-			// clears it 2 s after a ResetKart.
+			// After 1.5 s in the air the kart is reset, and isResetting blocks further air checks
+			// until ResetIsResetting clears it 2 s later.
 			if(InAirTimer >= 1.5f)
 			{
 				isResetting = true;
+				ResetKart();
 			}
 		}
 	}
@@ -609,7 +606,8 @@ public class RacerCalculations : MonoBehaviour
 		if( true == isStartpoint )
 		{
 			// A lap counts only after all three checkpoints were hit in order. Otherwise the
-			// crossing just refreshes the lap display.
+			// crossing just refreshes the lap display, and the lap times stay as they are.
+			bool isLapCounted = CheckPoints[2];
 			if(CheckPoints[2])
             {
 				CurrentLap++;
@@ -621,7 +619,7 @@ public class RacerCalculations : MonoBehaviour
 			UpdateLapDisplay();
 
 			/*********** LAP TIME START ***********/
-			if( 1 < CurrentLap)
+			if( 1 < CurrentLap && isLapCounted)
 			{
 				if (tsCurrentLapTime < tsBesttLapTime)
 				{				
@@ -671,6 +669,7 @@ public class RacerCalculations : MonoBehaviour
 					else 
 					{
 						currentWaypoint = 2;
+						prevWayPoint = currentWaypoint; // the wrap to a new lap is not wrong-way driving
 						if (CurrentLap > 0)
 						{
 							falseLap++;

@@ -108,20 +108,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void WrongWayForThreeSecondsResetsTheKart()
+		public void WrongWayOrAStopForThreeSecondsResetsTheKart()
 		{
 			GameObject player = StartRace(RaceType.MultiPlayer, Track.MP1);
 			GameObject body = player.transform.Find("Collider").gameObject;
+			// The AI is held stopped, as against a wall, while the player drives the wrong way.
+			GameObject ai = GameObject.FindWithTag("AI1");
 			Visit(player, PlayerCalculations.waypoints[10]);
 			Visit(player, PlayerCalculations.waypoints[8]);
 			for (int i = 0; i < 145; i++)
 			{
 				player.transform.position = PlayerCalculations.waypoints[8].position;
+				ai.GetComponent<Rigidbody>().velocity = Vector3.zero;
 				Step();
 			}
 			Assert.NotEqual(25, body.layer);
 			Step(10);
 			Assert.Equal(25, body.layer);
+			Assert.Equal(25, ai.transform.Find("Collider").gameObject.layer);
 			Assert.False(player.GetComponent<Renderer>().enabled);
 			RunGame(2.1f);
 			Assert.Equal(8, body.layer);

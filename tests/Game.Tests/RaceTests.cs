@@ -25,7 +25,9 @@ namespace Game.Tests
 		[InlineData(RaceType.Trial, Track.Track1, 1, 1)]
 		public void RaceSetUpSpawnsTheKartsOnTheGrid(RaceType race, Track track, int karts, int laps)
 		{
+			Host.LoadScene(Scenes.Race);
 			GameObject player = StartRace(race, track);
+			Assert.Equal(12f, Time.timeScale);
 			PositionsAndRotations grid = TrackStartPositions.GetStartPositionAndRotation(track);
 			Assert.Equal(karts, Racers().Length);
 			Assert.Equal(karts, PlayerCalculations.PlayerCount);
@@ -97,6 +99,13 @@ namespace Game.Tests
 			DriveLap(player);
 			Assert.Equal("3/3", Text("Lap"));
 			Assert.True(PlayerCalculations.Score > 0);
+			int score = PlayerCalculations.Score;
+			string best = Text("BestLapTime");
+			Visit(player, PlayerCalculations.waypoints[0]);
+			Visit(player, start);
+			Step();
+			Assert.Equal(score, PlayerCalculations.Score);
+			Assert.Equal(best, Text("BestLapTime"));
 		}
 
 		[Fact]
