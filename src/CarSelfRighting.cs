@@ -11,13 +11,11 @@ public class CarSelfRighting : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		bool flag = base.transform.up.y > 0f || base.GetComponent<Rigidbody>().velocity.magnitude > this.velocityThreshold;
-		if (flag)
+		if (base.transform.up.y > 0f || base.GetComponent<Rigidbody>().velocity.magnitude > this.velocityThreshold)
 		{
 			this.lastOkTime = Time.time;
 		}
-		bool flag2 = Time.time > this.lastOkTime + this.waitTime;
-		if (flag2)
+		if (Time.time > this.lastOkTime + this.waitTime)
 		{
 			this.RightCar();
 		}

@@ -9,8 +9,7 @@ public class CarUserControl : MonoBehaviour
 	private void Start()
 	{
 		this.Player = base.transform.Find("Player").gameObject;
-		bool flag = base.gameObject.tag.ToLower().Contains("ai");
-		if (flag)
+		if (base.gameObject.tag.ToLower().Contains("ai"))
 		{
 			this.IsAI = true;
 		}
@@ -20,60 +19,51 @@ public class CarUserControl : MonoBehaviour
 	private void FixedUpdate()
 	{
 		// Nothing drives the car until PlayerCalculations.IsReadyGo is set.
-		bool flag = !PlayerCalculations.IsReadyGo;
-		if (!flag)
+		if (PlayerCalculations.IsReadyGo)
 		{
-			bool flag2 = base.gameObject.tag.ToLower().Contains("ai");
-			if (flag2)
+			if (base.gameObject.tag.ToLower().Contains("ai"))
 			{
 				this.IsAI = true;
 			}
-			bool flag3 = !this.IsAI;
-			if (flag3)
+			if (!this.IsAI)
 			{
 				this.v = 0f;
 				this.v = 1f;
-				float num2 = 0f;
+				float tilt = 0f;
 				// The tilt sign depends on which landscape side is down, so tilting the same way
 				// steers the same way on screen. Portrait orientations leave steering at zero.
-				bool flag4 = Screen.orientation == ScreenOrientation.LandscapeRight;
-				if (flag4)
+				if (Screen.orientation == ScreenOrientation.LandscapeRight)
 				{
-					num2 = -Input.acceleration.x;
+					tilt = -Input.acceleration.x;
 				}
 				else
 				{
-					bool flag5 = Screen.orientation == ScreenOrientation.LandscapeLeft;
-					if (flag5)
+					if (Screen.orientation == ScreenOrientation.LandscapeLeft)
 					{
-						num2 = Input.acceleration.x;
+						tilt = Input.acceleration.x;
 					}
 				}
 				// Dead zone: tilt within ±0.1 counts as straight, so 0.08 becomes 0.
-				bool flag6 = num2 > -0.1f && num2 < 0.1f;
-				if (flag6)
+				if (tilt > -0.1f && tilt < 0.1f)
 				{
-					num2 = 0f;
+					tilt = 0f;
 				}
-				this.h = num2;
-				bool mouseButton = Input.GetMouseButton(0);
+				this.h = tilt;
 				// Holding a touch (mouse button 0) sets v to -1, braking or reversing.
-				if (mouseButton)
+				if (Input.GetMouseButton(0))
 				{
 					this.v = -1f;
 				}
 				this.car.Move(this.h, this.v);
 				// The 0.05 threshold sits below the 0.1 dead zone, so any nonzero steer picks a
 				// lean animation.
-				bool flag7 = this.h > 0.05f;
-				if (flag7)
+				if (this.h > 0.05f)
 				{
 					this.Player.GetComponent<Animation>().CrossFade(this.animations.right.name, 0.5f);
 				}
 				else
 				{
-					bool flag8 = this.h < -0.05f;
-					if (flag8)
+					if (this.h < -0.05f)
 					{
 						this.Player.GetComponent<Animation>().CrossFade(this.animations.left.name, 0.5f);
 					}
@@ -88,8 +78,7 @@ public class CarUserControl : MonoBehaviour
 				// This path always drives with zero steer. IsBrake switches it to full reverse
 				// input.
 				this.v = 1f;
-				bool flag9 = !this.IsBrake;
-				if (flag9)
+				if (!this.IsBrake)
 				{
 					this.car.Move(0f, this.v);
 				}
@@ -100,8 +89,7 @@ public class CarUserControl : MonoBehaviour
 			}
 			// After the finish, the kart is handed to AI with capped torque and speed on every
 			// physics step.
-			bool isRaceFinished = PlayerCalculations.IsRaceFinished;
-			if (isRaceFinished)
+			if (PlayerCalculations.IsRaceFinished)
 			{
 				this.IsAI = true;
 				this.v = 1f;

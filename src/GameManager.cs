@@ -23,26 +23,21 @@ public class GameManager : MonoBehaviour
 
 	private void Update()
 	{
-		bool keyDown = Input.GetKeyDown(KeyCode.Escape);
-		if (keyDown)
+		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.Quit();
 		}
-		bool flag = this.currentScene == CurrentScene.MainMenu;
-		if (flag)
+		if (this.currentScene == CurrentScene.MainMenu)
 		{
-			bool flag2 = this.currentGazingStatus == Gazing.None;
-			if (!flag2)
+			if (this.currentGazingStatus != Gazing.None)
 			{
-				bool flag3 = this.currentGazingStatus == Gazing.PlayButton;
-				if (flag3)
+				if (this.currentGazingStatus == Gazing.PlayButton)
 				{
 					this.timer_activation_play += Time.deltaTime;
 					// _CutOff receives the fraction of the hold completed, so 1.5 s out of 3 gives
 					// 0.5.
 					this.ProgressPlay.material.SetFloat("_CutOff", this.timer_activation_play / this.timeToPerformActionAfterGazing);
-					bool flag4 = this.timer_activation_play >= this.timeToPerformActionAfterGazing;
-					if (flag4)
+					if (this.timer_activation_play >= this.timeToPerformActionAfterGazing)
 					{
 						// Reset first so that the following frames do not start GoToGame again.
 						this.CurrentlyNotGazing();
@@ -51,15 +46,13 @@ public class GameManager : MonoBehaviour
 				}
 				else
 				{
-					bool flag5 = this.currentGazingStatus == Gazing.DownloadButton;
-					if (flag5)
+					if (this.currentGazingStatus == Gazing.DownloadButton)
 					{
 						Debug.Log("Currently Gazing at download button");
 						this.timer_activation_download += Time.deltaTime;
 						this.ProgressDownLoad.material.SetFloat("_CutOff", this.timer_activation_download / this.timeToPerformActionAfterGazing);
-						bool flag6 = this.timer_activation_download >= this.timeToPerformActionAfterGazing;
 						// Fires once, because CurrentlyNotGazing zeroes the timer and the status.
-						if (flag6)
+						if (this.timer_activation_download >= this.timeToPerformActionAfterGazing)
 						{
                                       Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.karts&hl=en");
 							this.CurrentlyNotGazing();
@@ -98,17 +91,10 @@ public class GameManager : MonoBehaviour
 	{
 		// Fades the object named BlackScreen to full alpha over one second, matching the wait
 		// before the scene loads.
-		iTween.ColorTo(GameObject.Find("BlackScreen"), iTween.Hash(new object[]
-		{
-			"a",
-			1,
-			"time",
-			1f
-		}));
+		iTween.ColorTo(GameObject.Find("BlackScreen"), iTween.Hash("a", 1, "time", 1f));
 		yield return new WaitForSeconds(1f);
 		this.currentScene = CurrentScene.Game;
 		SceneManager.LoadScene("02_Florida CardBoard");
-		yield break;
 	}
 
 	/// <summary>

@@ -14,8 +14,7 @@ public class NamePaths : MonoBehaviour
 		{
 			this.children.Add(base.transform.GetChild(i));
 			string text = string.Empty;
-			bool flag = i < 10;
-			if (flag)
+			if (i < 10)
 			{
 				text += "0";
 			}
