@@ -13,17 +13,17 @@ public class FPSDisplay : MonoBehaviour
 	{
 		int width = Screen.width;
 		int height = Screen.height;
-		GUIStyle guistyle = new GUIStyle();
-		Rect position = new Rect(0f, 0f, (float)width, (float)(height * 2 / 100));
-		guistyle.alignment = TextAnchor.UpperLeft;
-		guistyle.fontSize = height * 5 / 100;
-		guistyle.normal.textColor = new Color(1f, 1f, 1f, 1f);
-		float num = this.deltaTime * 1000f;
+		GUIStyle style = new GUIStyle();
+		Rect position = new Rect(0f, 0f, width, height * 2 / 100);
+		style.alignment = TextAnchor.UpperLeft;
+		style.fontSize = height * 5 / 100;
+		style.normal.textColor = new Color(1f, 1f, 1f, 1f);
+		float milliseconds = this.deltaTime * 1000f;
 		// For example, 0.0167 s gives 16.7 ms and 60 fps. A zero deltaTime yields infinity rather
 		// than an exception.
-		float num2 = 1f / this.deltaTime;
-		string text = string.Format("{0:0.0} ms ({1:0.} fps)", num, num2);
-		GUI.Label(position, text, guistyle);
+		float fps = 1f / this.deltaTime;
+		string text = string.Format("{0:0.0} ms ({1:0.} fps)", milliseconds, fps);
+		GUI.Label(position, text, style);
 	}
 
 	private float deltaTime;

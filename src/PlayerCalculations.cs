@@ -166,29 +166,29 @@ public class PlayerCalculations : MonoBehaviour
                     // kart is spawned from the prefab.
                     Destroy(GameObject.FindWithTag("Player"));
                     {
-                        GameObject prefab10 = Instantiate(prefab) as GameObject;
-                        prefab10.name = "Player";
-                        prefab10.transform.position = PlayerStartPosition;
-                        prefab10.transform.eulerAngles = PlayerStartEulers;
-                        prefab10.GetComponent<RacerCalculations>().Initialize();
+                        GameObject playerKart = Instantiate(prefab) as GameObject;
+                        playerKart.name = "Player";
+                        playerKart.transform.position = PlayerStartPosition;
+                        playerKart.transform.eulerAngles = PlayerStartEulers;
+                        playerKart.GetComponent<RacerCalculations>().Initialize();
                     }
 
                     for (int i = 0; i < 5; i++)
                     {
-                        GameObject prefab11 = Instantiate(prefab) as GameObject;
-                        prefab11.name = AINames[i];
-                        prefab11.tag = "AI" + (i + 1);
-                        prefab11.transform.position = positionPlacer[i];
-                        prefab11.GetComponent<RacerCalculations>().IsAI = true;
-                        prefab11.transform.eulerAngles = PlayerStartEulers;
+                        GameObject aiKart = Instantiate(prefab) as GameObject;
+                        aiKart.name = AINames[i];
+                        aiKart.tag = "AI" + (i + 1);
+                        aiKart.transform.position = positionPlacer[i];
+                        aiKart.GetComponent<RacerCalculations>().IsAI = true;
+                        aiKart.transform.eulerAngles = PlayerStartEulers;
                         // The first two AI racers follow BestPath_2, and the other three follow
                         // the main path.
                         if (i <= 1)
                         {
-                            prefab11.GetComponent<RacerCalculations>().IsAlternatePath = true;
+                            aiKart.GetComponent<RacerCalculations>().IsAlternatePath = true;
                         }
 
-                        prefab11.GetComponent<RacerCalculations>().Initialize();
+                        aiKart.GetComponent<RacerCalculations>().Initialize();
                     }
 
                     break;
@@ -197,41 +197,41 @@ public class PlayerCalculations : MonoBehaviour
                 case RaceType.MultiPlayer:
                     Destroy(GameObject.FindWithTag("Player"));
                     {
-                        GameObject prefab12 = Instantiate(prefab) as GameObject;
-                        prefab12.name = "Player";
-                        prefab12.transform.position = PlayerStartPosition;
-                        prefab12.transform.eulerAngles = PlayerStartEulers;
-                        prefab12.GetComponent<RacerCalculations>().Initialize();
+                        GameObject playerKart = Instantiate(prefab) as GameObject;
+                        playerKart.name = "Player";
+                        playerKart.transform.position = PlayerStartPosition;
+                        playerKart.transform.eulerAngles = PlayerStartEulers;
+                        playerKart.GetComponent<RacerCalculations>().Initialize();
 
                     }
                     for (int i = 0; i < 1; i++)
                     {
-                        GameObject prefab13 = Instantiate(prefab) as GameObject;
-                        prefab13.name = AINames[i];
-                        prefab13.tag = "AI" + (i + 1);
-                        prefab13.transform.position = positionPlacer[i];
-                        prefab13.GetComponent<RacerCalculations>().IsAI = true;
+                        GameObject aiKart = Instantiate(prefab) as GameObject;
+                        aiKart.name = AINames[i];
+                        aiKart.tag = "AI" + (i + 1);
+                        aiKart.transform.position = positionPlacer[i];
+                        aiKart.GetComponent<RacerCalculations>().IsAI = true;
                         // In sprint and multiplayer the AI kart gets a fixed 0, 90, 0 rotation
                         // instead of the track's start rotation.
-                        prefab13.transform.eulerAngles = new Vector3(0, 90, 0);
+                        aiKart.transform.eulerAngles = new Vector3(0, 90, 0);
                         if (i > 1)
                         {
-                            prefab13.GetComponent<RacerCalculations>().IsAlternatePath = true;
+                            aiKart.GetComponent<RacerCalculations>().IsAlternatePath = true;
                         }
 
-                        prefab13.GetComponent<RacerCalculations>().Initialize();
+                        aiKart.GetComponent<RacerCalculations>().Initialize();
                     }
                     break;
                 default:
                     //For trial race
                     Destroy(GameObject.FindWithTag("Player"));
                     {
-                        GameObject prefab14 = Instantiate(prefab) as GameObject;
-                        prefab14.name = "Player";
-                        prefab14.transform.position = PlayerStartPosition;
-                        prefab14.transform.eulerAngles = PlayerStartEulers;
-                        prefab14.GetComponent<RacerCalculations>().Initialize();
-                        prefab14.GetComponent<RacerCalculations>().IsAlternatePath = true;
+                        GameObject playerKart = Instantiate(prefab) as GameObject;
+                        playerKart.name = "Player";
+                        playerKart.transform.position = PlayerStartPosition;
+                        playerKart.transform.eulerAngles = PlayerStartEulers;
+                        playerKart.GetComponent<RacerCalculations>().Initialize();
+                        playerKart.GetComponent<RacerCalculations>().IsAlternatePath = true;
                     }
                     break;
             }
@@ -398,7 +398,7 @@ public class PlayerCalculations : MonoBehaviour
         }
         else
         {
-            PivotCam.localPosition = new Vector3(PivotCam.localPosition.x, PivotCam.localPosition.y, (float)-0.1);
+            PivotCam.localPosition = new Vector3(PivotCam.localPosition.x, PivotCam.localPosition.y, -0.1f);
             IsFirstCamera = true;
         }
     }

@@ -115,9 +115,9 @@ public class RacerCalculations : MonoBehaviour
 
 		// Checkpoints sit at the quarter points of the waypoint list, read from the waypoint
 		// names, so names must parse as integers. With 40 waypoints they are 10, 20 and 30.
-		CheckPointWaypoints[0] = int.Parse (PlayerCalculations.waypoints[(int)(PlayerCalculations.waypoints.Count / 4)].name);
-		CheckPointWaypoints[1] = int.Parse (PlayerCalculations.waypoints[(int)(PlayerCalculations.waypoints.Count / 4) * 2].name);
-		CheckPointWaypoints[2] = int.Parse (PlayerCalculations.waypoints[(int)(PlayerCalculations.waypoints.Count / 4) * 3].name);
+		CheckPointWaypoints[0] = int.Parse (PlayerCalculations.waypoints[PlayerCalculations.waypoints.Count / 4].name);
+		CheckPointWaypoints[1] = int.Parse (PlayerCalculations.waypoints[PlayerCalculations.waypoints.Count / 4 * 2].name);
+		CheckPointWaypoints[2] = int.Parse (PlayerCalculations.waypoints[PlayerCalculations.waypoints.Count / 4 * 3].name);
 
         if (IsAI)
         {

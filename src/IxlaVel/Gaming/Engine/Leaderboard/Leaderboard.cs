@@ -623,11 +623,8 @@ namespace IxlaVel.Gaming.Engine.Leaderboard
             scoreDetail = new string[] { string.Empty, string.Empty };
             foreach (Score log in Scores)
             {
-                string[] dum = scoreDetail;
-                dum[0] = dum[0] + log.Name + '\n';
-
-                dum = scoreDetail;
-                dum[1] = dum[1] + log.BestScore + '\n';
+                scoreDetail[0] += log.Name + '\n';
+                scoreDetail[1] += log.BestScore + '\n';
             }
         }
 
